@@ -240,8 +240,7 @@ namespace TournamentMaster05
 			m_TeamNames = new string[m_NTeams];
 			m_TeamIds = new int[m_NTeams];
 
-			// teamId still holds the last id from the first pass, so if the first record shares
-			// that id it is not counted here.
+			teamId = -1;
 			m_NTeams = 0;
 			for(int i = 0; i < itnTable.Records.Length; i++)
 			{

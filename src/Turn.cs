@@ -63,12 +63,14 @@ namespace TournamentMaster05
 				int d1_from;
 				int d1_qualify;
 				int d1_team;
+				string d1_name;
 
 				d1_id = squadList[d1].m_Rtsg.RtsgId;
 				d1_from = squadList[d1].MoveFromRtsg.RtsgId;
 				d1_qualify = -1;
 				d1_qualify = squadList[d1].QualifyFromRtsg.RtsgId;
 				d1_team = squadList[d1].m_TeamId;
+				d1_name = squadList[d1].m_MediumName;
 
 				if(squadList[d2].MoveFromRtsg.RtsgId != squadList[d2].m_Rtsg.RtsgId)
 				{
@@ -80,6 +82,7 @@ namespace TournamentMaster05
 
 					squadList[d1].QualifyFromRtsg.RtsgId = squadList[d2].QualifyFromRtsg.RtsgId;
 					squadList[d1].m_TeamId = squadList[d2].m_TeamId;
+					squadList[d1].m_MediumName = squadList[d2].m_MediumName;
 				}
 
 				if(d1_id != d1_from)
@@ -91,6 +94,7 @@ namespace TournamentMaster05
 					squadList[d2].MoveFromRtsg.RtsgId = squadList[d2].m_Rtsg.RtsgId;
 					squadList[d2].QualifyFromRtsg.RtsgId = d1_qualify;
 					squadList[d2].m_TeamId = d1_team;
+					squadList[d2].m_MediumName = d1_name;
 				}
 			}
 
