@@ -21,8 +21,9 @@ namespace TournamentMaster05.Tests
 			lang.Save(paths[1]);
 			main.Save(paths[0]);
 
-			Assert.Equal(3, new DbFile05(paths[1]).Table[0].Records[0].KeyField[0]);
-			Assert.Equal("Changed", new DbFile05(paths[1]).Table[0].Records[0].StringField[0]);
+			Record read = new DbFile05(paths[1]).Table[0].Records[0];
+			Assert.Equal(3, read.KeyField[0]);
+			Assert.Equal("Changed", read.StringField[0]);
 			Table squads = new DbFile05(paths[0]).Table[17];
 			Assert.Equal(18, squads.Records.Length);
 			Assert.Equal(42, squads.Records[1].IntField[0]);
