@@ -303,6 +303,8 @@ namespace TournamentMaster05
 
 		private void buttonAdd_Click(object sender, System.EventArgs e)
 		{
+			if (comboTeamSelect.SelectedItem == null)
+				return;
 			// The duplicate check compares display names, so a row shown as "Team not found" never
 			// matches a real name.
 			if (listLeague.Items.Contains(comboTeamSelect.SelectedItem) == true)
@@ -311,7 +313,6 @@ namespace TournamentMaster05
 				return;
 			}
 			Team newTeam = new Team();
-			// Throws if no team is picked in the combo, since SelectedItem is then null.
 			newTeam.MediumName = comboTeamSelect.SelectedItem.ToString();
 			newTeam.TeamId = m_MasterForm.m_Season.GetTeamId(newTeam.MediumName);
 			m_CurrentLeague.AddTeam(newTeam);
@@ -322,6 +323,8 @@ namespace TournamentMaster05
 
 		private void buttonReplace_Click(object sender, System.EventArgs e)
 		{
+			if (comboTeamSelect.SelectedItem == null)
+				return;
 			if (listLeague.Items.Contains(comboTeamSelect.SelectedItem) == true)
 			{
 				Win32.MessageBox(0, "The team is already present in the league.", "Error", 0);
@@ -366,9 +369,11 @@ namespace TournamentMaster05
 			for (int iSquad = 0; iSquad < tff.m_Turns[0].m_Groups[0].m_NSquads; iSquad++)
 			{
 				Squad squad = tff.m_Turns[0].m_Groups[0].m_Squads[iSquad];
-				// Each slot in the first group points at a squad via its qualifying rtsg; a null
-				// result throws on the next lines.
+				// Each slot in the first group points at a squad via its qualifying rtsg; a slot
+				// with no such squad is skipped.
 				Squad s = m_MasterForm.m_Season.SearchSquad(squad.QualifyFromRtsg);
+				if (s == null)
+					continue;
 				Team newTeam = new Team();
 				newTeam.MediumName = s.m_MediumName;
 				newTeam.TeamId = s.m_TeamId;

@@ -101,6 +101,15 @@ namespace TournamentMaster05.Tests
 			Find<Button>(form, "buttonSync").PerformClick();
 			Find<Button>(form, "buttonOK").PerformClick();
 			Assert.Equal(new[] { "100 1", "100 2", "100 3", "100 4", "100 5", "100 6", "300 7", "300 8" }, Links(master));
+
+			// No team chosen: Add and Replace change nothing. A slot with no qualifying squad is skipped.
+			teams.SelectedIndex = -1;
+			Find<Button>(form, "buttonAdd").PerformClick();
+			Find<Button>(form, "buttonReplace").PerformClick();
+			master.m_Season.m_Tournaments[0].m_Turns[0].m_Groups[0].m_Squads[2].QualifyFromRtsg = new Rtsg(Sample.Key(15, 0, 0, 1));
+			Find<Button>(form, "buttonSync").PerformClick();
+			Find<Button>(form, "buttonOK").PerformClick();
+			Assert.Equal(new[] { "100 1", "100 2", "100 4", "100 5", "100 6", "300 7", "300 8" }, Links(master));
 			form.Close();
 			master.Close();
 		}
