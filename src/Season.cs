@@ -37,17 +37,14 @@ namespace TournamentMaster05
 		/// </summary>
 		public void ReadFromTables(DbFile05 fifaDbFile, DbFile05 langDbFile)
 		{			
-			Table srgTable = fifaDbFile.Table[17];
-			Table tnrTable = fifaDbFile.Table[18];
-			Table rgrTable = fifaDbFile.Table[22];
+			// The rtsg and squad tables are walked with one shared cursor each, so their record
+			// order is what links squads to groups.
+			Table squadTable = fifaDbFile.Table[17];
+			Table rtsgTable = fifaDbFile.Table[18];
+			Table regionTable = fifaDbFile.Table[22];
 			Table langTable = langDbFile.Table[0];
 			Table itnTable = fifaDbFile.Table[2];
 			Table trmTable = fifaDbFile.Table[20];
-
-			// Both tables are walked with one shared cursor each, so their record order is what
-			// links squads to groups.
-			Table rtsgTable = tnrTable;
-			Table squadTable = srgTable;
 
 			int lastTurnId = -1;
 			int lastTournamentId = -1;
@@ -152,7 +149,7 @@ namespace TournamentMaster05
 
 				for(; squadOffset < squadTable.Records.Length; squadOffset++)
 				{
-					// get new srg record
+					// get new squad record
 					Record squadRecord = squadTable.Records[squadOffset];
 					Rtsg sRtsg = new Rtsg(squadRecord.KeyField[0]);
 
@@ -196,14 +193,11 @@ namespace TournamentMaster05
 
 			// Each record links a region id to one group key; records whose key matches no loaded
 			// squad are ignored.
-			Table qgrTable = rgrTable;
-			
-			for(rtsgOffset = 0; rtsgOffset < qgrTable.Records.Length; rtsgOffset++)
+			for(rtsgOffset = 0; rtsgOffset < regionTable.Records.Length; rtsgOffset++)
 			{
-				Record srgRecord = qgrTable.Records[rtsgOffset];
-				int regionId = srgRecord.KeyField[0];
-				int y = srgRecord.KeyField[1];
-				Rtsg rtsg = new Rtsg(srgRecord.KeyField[2]);
+				Record regionRecord = regionTable.Records[rtsgOffset];
+				int regionId = regionRecord.KeyField[0];
+				Rtsg rtsg = new Rtsg(regionRecord.KeyField[2]);
 				Squad regionSquad = SearchSquad(rtsg);
 				if(regionSquad != null)
 				{
