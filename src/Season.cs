@@ -92,11 +92,11 @@ namespace TournamentMaster05
 					tournament.m_TournamentId = rtsg.TournamentId;
 					tournament.m_AssetId = rtsgRecord.IntField[0];
 					tournament.m_CountryId = rtsgRecord.IntField[1];
-					tournament.m_IsLeague = rtsgRecord.IntField[2] == 0 ? false : true;
-					tournament.m_QualifyFromThisYear = rtsgRecord.IntField[17] == 0 ? false : true;
-					tournament.m_IsPlayoff = rtsgRecord.IntField[18] == 0 ? false : true;
-					tournament.m_AppearsInTournament = rtsgRecord.IntField[19] == 0 ? false : true;
-					tournament.m_AppearsInCareer = rtsgRecord.IntField[20] == 0 ? false : true;
+					tournament.m_IsLeague = rtsgRecord.IntField[2] != 0;
+					tournament.m_QualifyFromThisYear = rtsgRecord.IntField[17] != 0;
+					tournament.m_IsPlayoff = rtsgRecord.IntField[18] != 0;
+					tournament.m_AppearsInTournament = rtsgRecord.IntField[19] != 0;
+					tournament.m_AppearsInCareer = rtsgRecord.IntField[20] != 0;
 
 					// The four names use string kinds 2 to 5 of the same asset id, matching the
 					// keys written back in ProduceLanguageTable.
@@ -120,10 +120,10 @@ namespace TournamentMaster05
 					turn.m_Stage = rtsgRecord.IntField[16];
 					turn.m_NGames = rtsgRecord.IntField[21];
 					
-					turn.m_StartNextYear = rtsgRecord.IntField[3] == 0 ? false : true;
+					turn.m_StartNextYear = rtsgRecord.IntField[3] != 0;
 					turn.m_StartMonth = rtsgRecord.IntField[4];
 					turn.m_StartWeek = rtsgRecord.IntField[5];
-					turn.m_EndNextYear = rtsgRecord.IntField[6] == 0 ? false : true;
+					turn.m_EndNextYear = rtsgRecord.IntField[6] != 0;
 					turn.m_EndMonth = rtsgRecord.IntField[7];
 					turn.m_EndWeek = rtsgRecord.IntField[8];
 
