@@ -494,29 +494,29 @@ namespace TournamentMaster05
 
 			// Counts old tournament strings to keep: those whose asset decodes to 0 and those
 			// whose asset no tournament owns.
-			int n3 = nConstantStrings + nTournamentStrings;
-			int nRemovalJobsToDo = 0;
-			for(int i = nConstantStrings; i < n3; i++)
+			int tournamentStringsEnd = nConstantStrings + nTournamentStrings;
+			int nKeptTournamentStrings = 0;
+			for(int i = nConstantStrings; i < tournamentStringsEnd; i++)
 			{
 				int assetId = langTable.Records[i].KeyField[0];
 				// Tournament keys are 10000000 + asset * 10 + kind, so key 10000423 gives asset 42
 				// after these two steps.
-				assetId -= 10000000;
+				assetId -= Util.TournamentKeys;
 				assetId /= 10;
-				if(assetId == 0) { nRemovalJobsToDo += 1; continue; }
+				if(assetId == 0) { nKeptTournamentStrings += 1; continue; }
 				bool inList = false;
 				for(int j = 0; j < m_NTournaments; j++)
 				{
 					Tournament tournament = m_Tournaments[j];
 					if(tournament.m_AssetId == assetId) inList = true;
 				}
-				if(!inList) nRemovalJobsToDo += 1;
+				if(!inList) nKeptTournamentStrings += 1;
 				continue;
 			}
 
 			// The size is exact only if the keep rule here matches the copy loop below; otherwise
 			// records are left null or written past the end.
-			int nNewRecords = nConstantStrings + nStrings + nRemovalJobsToDo + nStadiumStrings + nTeamStrings;
+			int nNewRecords = nConstantStrings + nStrings + nKeptTournamentStrings + nStadiumStrings + nTeamStrings;
 
 			Record[] newRecords = new Record[nNewRecords];
 
@@ -532,7 +532,7 @@ namespace TournamentMaster05
 				{
 					Record record = new Record(langTable.TableDescriptor);					
 					
-					record.KeyField[0] = 10000000 + tournament.m_AssetId * 10 + j;
+					record.KeyField[0] = Util.TournamentKeys + tournament.m_AssetId * 10 + j;
 					
 					string s = null;
 					switch(j)
@@ -551,10 +551,10 @@ namespace TournamentMaster05
 				}
 			}
 
-			for(int i = nConstantStrings; i < n3; i++)
+			for(int i = nConstantStrings; i < tournamentStringsEnd; i++)
 			{
 				int assetId = langTable.Records[i].KeyField[0];
-				assetId -= 10000000;
+				assetId -= Util.TournamentKeys;
 				assetId /= 10;
 				bool inList = false;
 				if(assetId != 0)
@@ -573,11 +573,11 @@ namespace TournamentMaster05
 			}
 
 			System.Array.Copy(langTable.Records, nConstantStrings + nTournamentStrings, 
-				newRecords, nConstantStrings + nStrings + nRemovalJobsToDo,
+				newRecords, nConstantStrings + nStrings + nKeptTournamentStrings,
 				nStadiumStrings);
 
 			System.Array.Copy(langTable.Records, nConstantStrings + nTournamentStrings + nStadiumStrings,
-				newRecords, nConstantStrings + nStrings + nRemovalJobsToDo + nStadiumStrings,
+				newRecords, nConstantStrings + nStrings + nKeptTournamentStrings + nStadiumStrings,
 				nTeamStrings);
 
 			langTable.ResizeRecords(nNewRecords);
