@@ -50,7 +50,7 @@ namespace TournamentMaster05
 			m_CurrentLeague = m_TeamLeagueLink.m_Leagues[0];
 			LeagueToPanel(m_CurrentLeague);
 			// Assumes the first league has at least one team; an empty league throws here.
-			m_CurrentTeam = (Team)(m_CurrentLeague.Teams[0]);
+			m_CurrentTeam = m_CurrentLeague.Teams[0];
 
 			// Populate combo
 			comboTeamSelect.Items.Clear();
@@ -287,7 +287,7 @@ namespace TournamentMaster05
 			LeagueToPanel(m_CurrentLeague);
 
 			// Select the first team for start
-			m_CurrentTeam = (Team)(m_CurrentLeague.Teams[0]);
+			m_CurrentTeam = m_CurrentLeague.Teams[0];
 			TeamToPanel(m_CurrentTeam);
 		}
 
@@ -297,7 +297,7 @@ namespace TournamentMaster05
 			if (iSel == -1)
 				return;
 			// List rows match Teams by index because LeagueToPanel adds one row per team in order.
-			m_CurrentTeam = (Team)(m_CurrentLeague.Teams[iSel]);
+			m_CurrentTeam = m_CurrentLeague.Teams[iSel];
 			TeamToPanel(m_CurrentTeam);
 		}
 
@@ -307,7 +307,7 @@ namespace TournamentMaster05
 				return;
 			// The duplicate check compares display names, so a row shown as "Team not found" never
 			// matches a real name.
-			if (listLeague.Items.Contains(comboTeamSelect.SelectedItem) == true)
+			if (listLeague.Items.Contains(comboTeamSelect.SelectedItem))
 			{
 				Win32.MessageBox(0, "The team is already present in the league.", "Error", 0);
 				return;
@@ -325,7 +325,7 @@ namespace TournamentMaster05
 		{
 			if (comboTeamSelect.SelectedItem == null)
 				return;
-			if (listLeague.Items.Contains(comboTeamSelect.SelectedItem) == true)
+			if (listLeague.Items.Contains(comboTeamSelect.SelectedItem))
 			{
 				Win32.MessageBox(0, "The team is already present in the league.", "Error", 0);
 				return;
@@ -345,7 +345,7 @@ namespace TournamentMaster05
 			m_CurrentLeague.RemoveTeam(listLeague.SelectedIndex);
 			// After a removal the first team is shown again, which throws if the league has just
 			// become empty.
-			m_CurrentTeam = (Team)(m_CurrentLeague.Teams[0]);
+			m_CurrentTeam = m_CurrentLeague.Teams[0];
 			LeagueToPanel(m_CurrentLeague);
 			TeamToPanel(m_CurrentTeam);
 		}
@@ -355,8 +355,8 @@ namespace TournamentMaster05
 			int iSel = comboLeague.SelectedIndex;
 			// Uses the league combo index, which always matches m_CurrentLeague because both are
 			// set from the same selection.
-			Tournament tff = m_MasterForm.m_Season.GetTournamentFromAsset(m_TeamLeagueLink.m_Leagues[iSel].m_Asset);
-			if (tff == null)
+			Tournament tournament = m_MasterForm.m_Season.GetTournamentFromAsset(m_TeamLeagueLink.m_Leagues[iSel].m_Asset);
+			if (tournament == null)
 			{
 				Win32.MessageBox(0, "Cannot synchronyze with a tournament.", "Error", 0);
 				return;
@@ -366,9 +366,9 @@ namespace TournamentMaster05
 			m_CurrentLeague.RemoveAllTeams();
 
 			// Read all the squads, have a look at the corresponding team, and add it
-			for (int iSquad = 0; iSquad < tff.m_Turns[0].m_Groups[0].m_NSquads; iSquad++)
+			for (int iSquad = 0; iSquad < tournament.m_Turns[0].m_Groups[0].m_NSquads; iSquad++)
 			{
-				Squad squad = tff.m_Turns[0].m_Groups[0].m_Squads[iSquad];
+				Squad squad = tournament.m_Turns[0].m_Groups[0].m_Squads[iSquad];
 				// Each slot in the first group points at a squad via its qualifying rtsg; a slot
 				// with no such squad is skipped.
 				Squad s = m_MasterForm.m_Season.SearchSquad(squad.QualifyFromRtsg);
@@ -382,7 +382,7 @@ namespace TournamentMaster05
 			LeagueToPanel(m_CurrentLeague);
 
 			// Select the first team for start
-			m_CurrentTeam = (Team)(m_CurrentLeague.Teams[0]);
+			m_CurrentTeam = m_CurrentLeague.Teams[0];
 			TeamToPanel(m_CurrentTeam);
 		}
 
