@@ -67,7 +67,6 @@ namespace TournamentMaster05
 
 				d1_id = squadList[d1].m_Rtsg.RtsgId;
 				d1_from = squadList[d1].MoveFromRtsg.RtsgId;
-				d1_qualify = -1;
 				d1_qualify = squadList[d1].QualifyFromRtsg.RtsgId;
 				d1_team = squadList[d1].m_TeamId;
 				d1_name = squadList[d1].m_MediumName;
