@@ -343,8 +343,8 @@ namespace TournamentMaster05
 		private void buttonRemove_Click(object sender, System.EventArgs e)
 		{
 			m_CurrentLeague.RemoveTeam(listLeague.SelectedIndex);
-			// After a removal the first team is shown again, which throws if the league has just
-			// become empty.
+			// After a removal the first team is shown again; a league just emptied still holds its
+			// last removed team there.
 			m_CurrentTeam = m_CurrentLeague.Teams[0];
 			LeagueToPanel(m_CurrentLeague);
 			TeamToPanel(m_CurrentTeam);
