@@ -572,11 +572,11 @@ namespace TournamentMaster05
 				newRecordOffset += 1;
 			}
 
-			System.Array.Copy(langTable.Records, nConstantStrings + nTournamentStrings, 
+			System.Array.Copy(langTable.Records, tournamentStringsEnd,
 				newRecords, nConstantStrings + nStrings + nKeptTournamentStrings,
 				nStadiumStrings);
 
-			System.Array.Copy(langTable.Records, nConstantStrings + nTournamentStrings + nStadiumStrings,
+			System.Array.Copy(langTable.Records, tournamentStringsEnd + nStadiumStrings,
 				newRecords, nConstantStrings + nStrings + nKeptTournamentStrings + nStadiumStrings,
 				nTeamStrings);
 
